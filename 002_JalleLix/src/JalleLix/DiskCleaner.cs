@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using System.Xml.Serialization;
+using System.IO;
+
+namespace JalleLix
+{
+    public class adcFileInfo
+    {
+        public string FileName;
+        public Int64 Size;
+        public DateTime Date;
+
+        public Boolean Checked;
+    }
+
+    public class DiskParam
+    {
+        public string Name { get; set; }
+        public bool Enable { get; set; }
+    }
+
+    /// <summary>
+    /// XmlSerializer writes only public fields and properties and needs the parameterless
+    /// constructor, so renaming members changes the XML element names.
+    /// </summary>
+    public class PropsFields
+    {
+        public int Hour = 0;
+        public int Minut = 0;
+        public List<DiskParam> Disks = new List<DiskParam>();
+    }
+
+    public class Props
+    {
+        public PropsFields Fields;
+
+        /// <summary>
+        /// Defaults stay in place when no settings file exists: 00:00 with no disks.
+        /// </summary>
+        public Props()
+        {
+            Fields = new PropsFields();
+        }
+
+        public void WriteXml()
+        {
+            // BaseDirectory ends with a separator, so GetDirectoryName strips only that separator
+            // and the file lands beside the program.
+            string path = Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory) + @"\settings.xml";
+
+            XmlSerializer serializer =
+                new XmlSerializer(typeof(PropsFields));
+
+            TextWriter Filestream = new StreamWriter(path);
+
+            serializer.Serialize(Filestream, this.Fields);
+            Filestream.Close();
+        }
+
+        public void ReadXml()
+        {
+            string path = Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory) + @"\settings.xml";
+            // With no file, Fields keeps its current values.
+            if (File.Exists(path))
+            {
+		        XmlSerializer deserializer =
+            	        new XmlSerializer(typeof(JalleLix.PropsFields));
+
+                TextReader Filestream = new StreamReader(path);
+                Object obj = deserializer.Deserialize(Filestream);
+                Fields = obj as PropsFields;
+                Filestream.Close();
+            }
+            else
+            {
+            }
+        }
+    }
+}
