@@ -235,9 +235,27 @@ namespace LocalizationViewer
                 current.Save();
         }
 
+        /// <summary>
+        /// Selects the next row after the current one, wrapping round, whose key or value holds the
+        /// text of the search box.
+        /// </summary>
         private void cmdSearch_Click(object sender, EventArgs e)
         {
+            string text = txtSearch.Text;
+            if (text == "" || datGrid.Rows.Count == 0)
+                return;
 
+            int start = datGrid.CurrentRow == null ? 0 : datGrid.CurrentRow.Index + 1;
+            for (int i = 0; i < datGrid.Rows.Count; i++)
+            {
+                var row = datGrid.Rows[(start + i) % datGrid.Rows.Count];
+                if (Convert.ToString(row.Cells[0].Value).IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0 ||
+                    Convert.ToString(row.Cells[1].Value).IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0)
+                {
+                    datGrid.CurrentCell = row.Cells[0];
+                    return;
+                }
+            }
         }
 
         private void cmdExit_Click(object sender, EventArgs e)
