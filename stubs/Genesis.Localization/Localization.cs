@@ -8,8 +8,9 @@
 // "key=value"; a key of digits only is an int key. A value with plural forms holds them separated by '|',
 // each with {0} for the number.
 //
-// A [LocalizableClass] without a key reads the class's full name (on the class) or the class's full name,
-// a dot and the field's name (on a field); without a property it sets Text.
+// A [LocalizableClass] without a key reads the full name of the object's class (on a class, its own or
+// inherited) or the full name of the class that declares the field, a dot and the field's name (on a field);
+// without a property it sets Text.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -192,16 +193,19 @@ namespace Genesis.Localization
         public void Localize(object target)
         {
             Type type = target.GetType();
-            foreach (LocalizableClassAttribute attr in type.GetCustomAttributes(typeof(LocalizableClassAttribute), false))
+            foreach (LocalizableClassAttribute attr in type.GetCustomAttributes(typeof(LocalizableClassAttribute), true))
                 Apply(target, attr, type.FullName);
 
-            foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+            for (Type declaring = type; declaring != null; declaring = declaring.BaseType)
             {
-                object value = field.GetValue(target);
-                foreach (LocalizableClassAttribute attr in field.GetCustomAttributes(typeof(LocalizableClassAttribute), false))
+                foreach (FieldInfo field in declaring.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (value != null)
-                        Apply(value, attr, type.FullName + "." + field.Name);
+                    object value = field.GetValue(target);
+                    foreach (LocalizableClassAttribute attr in field.GetCustomAttributes(typeof(LocalizableClassAttribute), false))
+                    {
+                        if (value != null)
+                            Apply(value, attr, declaring.FullName + "." + field.Name);
+                    }
                 }
             }
         }

@@ -22,12 +22,14 @@ namespace JalleLix
 
     /// <summary>
     /// XmlSerializer writes only public fields and properties and needs the parameterless
-    /// constructor, so renaming members changes the XML element names.
+    /// constructor, so renaming members changes the XML element names. The root and the defaults
+    /// are the service's (ZennovoADCFields), which reads this file.
     /// </summary>
+    [XmlRoot("ZennovoADCFields")]
     public class PropsFields
     {
-        public int Hour = 0;
-        public int Minut = 0;
+        public int Hour = 20;
+        public int Minut = 30;
         public List<DiskParam> Disks = new List<DiskParam>();
     }
 
@@ -36,7 +38,7 @@ namespace JalleLix
         public PropsFields Fields;
 
         /// <summary>
-        /// Defaults stay in place when no settings file exists: 00:00 with no disks.
+        /// Defaults stay in place when no settings file exists: 20:30 with no disks.
         /// </summary>
         public Props()
         {
@@ -45,9 +47,8 @@ namespace JalleLix
 
         public void WriteXml()
         {
-            // BaseDirectory ends with a separator, so GetDirectoryName strips only that separator
-            // and the file lands beside the program.
-            string path = Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory) + @"\settings.xml";
+            // The service's settings file, in its data folder.
+            string path = Path.Combine(Call.GetAppDataPath(), "settings.xml");
 
             XmlSerializer serializer =
                 new XmlSerializer(typeof(PropsFields));
@@ -60,7 +61,7 @@ namespace JalleLix
 
         public void ReadXml()
         {
-            string path = Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory) + @"\settings.xml";
+            string path = Path.Combine(Call.GetAppDataPath(), "settings.xml");
             // With no file, Fields keeps its current values.
             if (File.Exists(path))
             {

@@ -359,6 +359,12 @@ namespace JalleLix
 
         private void frmTary_Resize(object sender, EventArgs e)
         {
+            // Mono raises Resize from InitializeComponent's ResumeLayout, before the window exists;
+            // restoring then would show and load the form inside its constructor.
+            if (!this.IsHandleCreated)
+            {
+                return;
+            }
 
             // Minimized goes to the tray and Normal restores from it. Maximized changes nothing.
             if (FormWindowState.Minimized == this.WindowState)
