@@ -53,6 +53,8 @@ namespace JalleLix.Tests
             MakeFile(@"a/big1.bin", 1L << 30);
             MakeFile(@"c/big2.bin", 3L << 29);
             MakeFile(@"c/almost.bin", (1L << 30) - 1);
+            File.SetLastWriteTime(Path.Combine(ScanDir, "b", "first.mkv"), DateTime.Now.AddDays(-1));
+            File.SetLastWriteTime(Path.Combine(ScanDir, "c", "second.avi"), DateTime.Now.AddDays(-2));
             WriteSettings(20, 30, ScanDir, "/nonexistent-disk");
 
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(KEY))

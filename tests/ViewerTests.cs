@@ -158,7 +158,7 @@ namespace JalleLix.Tests
         }
 
         /// <summary>The id of the visible window with that title, or null.</summary>
-        static string Window(string title)
+        public static string Window(string title)
         {
             return Xdotool("search --onlyvisible --name .").Split('\n').Where(w => w != "")
                 .FirstOrDefault(w => Xdotool("getwindowname " + w).Trim() == title);

@@ -41,7 +41,19 @@ namespace JalleLix
                 return;
             }
 
-            Application.Run(new frmTary());
+            // Disposed here, while the display is still open, so that its tray icon is removed.
+            using (frmTary tray = new frmTary())
+            {
+                try
+                {
+                    Application.Run(tray);
+                }
+                catch (ObjectDisposedException) when (tray.IsDisposed)
+                {
+                    // Under Mono, Application.Exit from frmTary_Load (No to the licence question)
+                    // disposes the form while Run is still showing it: the program has ended as asked.
+                }
+            }
         }
 
         /// <summary>

@@ -202,6 +202,9 @@ namespace JalleLix
         public frmTary()
         {
             InitializeComponent();
+            // Mono's NotifyIcon(IContainer) does not add itself to the container; without this the
+            // icon is left to its finalizer, which fails once the display is closed.
+            components.Add(notifyIcon);
             notifyIcon.Text = "JalleLix";
             // Double-click has two handlers. notifyIcon_DoubleClick, attached in the designer,
             // opens the temp files window first, then frmTary_Shown sends this form back to the
