@@ -170,15 +170,25 @@ namespace JalleLix.Tests
         public void ClosingOrMinimizingHidesItInTheTray()
         {
             Start("No");
-            Ui.Do(tray, () => { tray.WindowState = FormWindowState.Normal; tray.Show(); });
-            Assert.True(Ui.Do(tray, () => tray.Visible));
+            // Minimizing is the window manager's work.
+            var wm = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("openbox") { UseShellExecute = false });
+            Thread.Sleep(1000);
+            try
+            {
+                Ui.Do(tray, () => { tray.WindowState = FormWindowState.Normal; tray.Show(); });
+                Assert.True(Ui.Do(tray, () => tray.Visible));
 
-            Ui.Do(tray, () => tray.Close());
-            Assert.False(Ui.Do(tray, () => tray.Visible || tray.IsDisposed));
+                Ui.Do(tray, () => tray.Close());
+                Assert.False(Ui.Do(tray, () => tray.Visible || tray.IsDisposed));
 
-            Ui.Do(tray, () => { tray.WindowState = FormWindowState.Normal; tray.Show(); });
-            Ui.Do(tray, () => tray.WindowState = FormWindowState.Minimized);
-            ServiceFixture.Wait(() => !Ui.Do(tray, () => tray.Visible), 10);
+                Ui.Do(tray, () => { tray.WindowState = FormWindowState.Normal; tray.Show(); });
+                Ui.Do(tray, () => tray.WindowState = FormWindowState.Minimized);
+                ServiceFixture.Wait(() => !Ui.Do(tray, () => tray.Visible), 10);
+            }
+            finally
+            {
+                wm.Kill();
+            }
 
             Click("exitToolStripMenuItem");
             Assert.True(main.Join(30000));
