@@ -76,16 +76,25 @@ namespace JalleLix
 
         /// <summary>
         /// Posts a command to the local service at the port it saved in the registry, as
-        /// frmTary.getRegistration does, and returns its reply.
+        /// frmTary.getRegistration does, and returns its reply; a failure is logged and gives null.
         /// </summary>
         public static string SendCommand(NameValueCollection values)
         {
-            Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Zennovo\JalleLix\eba19853-37cc-4c68-aa0c-cbc3de8b1607");
-            string port = (string)key.GetValue("Port");
-
-            using (var client = new WebClient())
+            try
             {
-                return Encoding.UTF8.GetString(client.UploadValues("http://127.0.0.1:" + port, values));
+                Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Zennovo\JalleLix\eba19853-37cc-4c68-aa0c-cbc3de8b1607");
+                string port = (string)key.GetValue("Port");
+
+                using (var client = new WebClient())
+                {
+                    return Encoding.UTF8.GetString(client.UploadValues("http://127.0.0.1:" + port, values));
+                }
+            }
+            catch (Exception er)
+            {
+                Log log = new Log();
+                log.Send("Error: " + er.Message);
+                return null;
             }
         }
     }

@@ -21,19 +21,11 @@ namespace JalleLix
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            try
-            {
-                var values = new NameValueCollection();
-                values["Command"] = "7";
-                values["Name"] = txtName.Text;
-                values["SerialNumber"] = txtSerial.Text;
-                Program.SendCommand(values);
-            }
-            catch (Exception er)
-            {
-                Log log = new Log();
-                log.Send("Error: " + er.Message);
-            }
+            var values = new NameValueCollection();
+            values["Command"] = "7";
+            values["Name"] = txtName.Text;
+            values["SerialNumber"] = txtSerial.Text;
+            Program.SendCommand(values);
             Close();
         }
 

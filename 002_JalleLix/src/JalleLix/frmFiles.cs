@@ -39,23 +39,14 @@ namespace JalleLix
         }
 
         /// <summary>
-        /// Sends a command for this window's type; a failure is logged and gives null.
+        /// Sends a command for this window's type; a failure gives null.
         /// </summary>
         private string Send(string command)
         {
-            try
-            {
-                var values = new NameValueCollection();
-                values["Command"] = command;
-                values["Type"] = type.ToString();
-                return Program.SendCommand(values);
-            }
-            catch (Exception er)
-            {
-                Log log = new Log();
-                log.Send("Error: " + er.Message);
-                return null;
-            }
+            var values = new NameValueCollection();
+            values["Command"] = command;
+            values["Type"] = type.ToString();
+            return Program.SendCommand(values);
         }
 
         private void updateFilesList()

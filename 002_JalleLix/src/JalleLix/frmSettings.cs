@@ -47,17 +47,9 @@ namespace JalleLix
             }
             props.WriteXml();
 
-            try
-            {
-                var values = new NameValueCollection();
-                values["Command"] = "2";
-                Program.SendCommand(values);
-            }
-            catch (Exception er)
-            {
-                Log log = new Log();
-                log.Send("Error: " + er.Message);
-            }
+            var values = new NameValueCollection();
+            values["Command"] = "2";
+            Program.SendCommand(values);
             Close();
         }
 
