@@ -66,7 +66,17 @@ namespace JalleLix.Tests
             reports = Process.Start(new ProcessStartInfo("python3",
                 "\"" + Path.Combine(Bin, "..", "stubs", "report_server.py") + "\" " + reportPort + " \"" + Reports + "\"") { UseShellExecute = false });
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + reportPort, true);
+            StartService();
+        }
 
+        /// <summary>
+        /// Starts the service and waits for its port and its first scan. The port's key is dropped
+        /// first, so that this process reads the new port, not the one it has already read.
+        /// </summary>
+        public void StartService()
+        {
+            Registry.LocalMachine.CreateSubKey(KEY).DeleteSubKeyTree(ServiceGuid, false);
+            File.Delete(Path.Combine(Root, "service.lock"));
             service = Process.Start(new ProcessStartInfo("mono-service", "--no-daemon -l:\"" + Path.Combine(Root, "service.lock") + "\" -d:\"" + Bin + "\" JalleLix.Service.exe") { UseShellExecute = false });
             string values = Path.Combine(Root, "registry", "LocalMachine", "software", "zennovo", "jallelix", ServiceGuid.ToLower(), "values.xml");
             Wait(() => File.Exists(values) && File.ReadAllText(values).Contains("</values>"));
@@ -138,6 +148,14 @@ namespace JalleLix.Tests
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             return port;
+        }
+
+        /// <summary>Stops the service and starts it again; it then reads the trial date anew.</summary>
+        public void RestartService()
+        {
+            service.Kill();
+            service.WaitForExit();
+            StartService();
         }
 
         public void Dispose()

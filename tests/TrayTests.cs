@@ -1,3 +1,5 @@
+extern alias service;
+
 using System;
 using System.IO;
 using System.Linq;
@@ -82,6 +84,29 @@ namespace JalleLix.Tests
 
             Click("exitToolStripMenuItem");
             Assert.True(main.Join(30000));
+        }
+
+        [Fact]
+        public void TrialOverAsksToBuyAndNoEndsIt()
+        {
+            string key = @"HKEY_LOCAL_MACHINE\" + ServiceFixture.KEY;
+            DateTime first = service::JalleLix.Service.GetDate(key, "date");
+            try
+            {
+                service::JalleLix.Service.SetDate(key, "date", DateTime.Now.AddDays(-16).AddHours(-1));
+                Registry.LocalMachine.OpenSubKey(ServiceFixture.KEY).Flush();
+                svc.RestartService();
+                Assert.Equal("1", svc.Send("Command", "6"));
+
+                Assert.Contains("not registered. Buy it?", Start("No"));
+                Assert.True(main.Join(30000));
+            }
+            finally
+            {
+                service::JalleLix.Service.SetDate(key, "date", first);
+                Registry.LocalMachine.OpenSubKey(ServiceFixture.KEY).Flush();
+                svc.RestartService();
+            }
         }
 
         [Fact]
