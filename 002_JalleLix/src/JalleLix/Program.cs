@@ -5,7 +5,6 @@ using System.Net;
 using System.Text;
 using System.Windows.Forms;
 using Genesis.Localization;
-using Genesis.Localization.Mappings;
 using JalleLix.Properties;
 
 namespace JalleLix
