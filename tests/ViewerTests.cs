@@ -89,6 +89,7 @@ namespace JalleLix.Tests
             var number = Item<ToolStripTextBox>("txtNumber");
             var value = Item<ToolStripLabel>("lblValue");
             Func<string, string> show = text => Ui.Do(frm, () => { number.Text = text; return value.Text; });
+            Assert.Equal(50, Ui.Do(frm, () => number.TextBox.Width));
 
             Assert.Equal("1 файл", show("1"));
             Assert.Equal("2 файла", show("2"));
@@ -107,6 +108,7 @@ namespace JalleLix.Tests
                 Item<ToolStripButton>("cmdSearch").PerformClick();
                 return Grid.CurrentRow.Tag as string;
             });
+            Assert.Equal(100, Ui.Do(frm, () => Item<ToolStripTextBox>("txtSearch").TextBox.Width));
 
             Assert.Equal("JalleLix.Common.BuyLink", find("buylink"));
             Assert.Equal("JalleLix.frmExcludeFiles.btnClose", find("Закрыть"));

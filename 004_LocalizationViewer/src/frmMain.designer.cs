@@ -147,6 +147,8 @@ namespace LocalizationViewer
             this.txtSearch.MaxLength = 255;
             this.txtSearch.Name = "txtSearch";
             this.txtSearch.Size = new System.Drawing.Size(100, 25);
+            // Mono sizes a hosted TextBox by its text (0 when empty); the minimum keeps the designed width
+            this.txtSearch.TextBox.MinimumSize = this.txtSearch.Size;
             // 
             // cmdSearch
             // 
@@ -173,6 +175,7 @@ namespace LocalizationViewer
             this.txtNumber.MaxLength = 8;
             this.txtNumber.Name = "txtNumber";
             this.txtNumber.Size = new System.Drawing.Size(50, 25);
+            this.txtNumber.TextBox.MinimumSize = this.txtNumber.Size; // Mono: see txtSearch
             this.txtNumber.TextChanged += new System.EventHandler(this.txtNumber_TextChanged);
             // 
             // lblResult
