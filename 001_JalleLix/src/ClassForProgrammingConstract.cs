@@ -74,7 +74,7 @@ namespace JalleLix
 
         private void ReadConfiguration()
         {
-            foreach (PropertyDescriptor prop in TypeDescriptor.GetProperties(this.Fields))
+            foreach (FieldInfo prop in this.Fields.GetType().GetFields())
             {
                 if (!ValidationProps(prop))
                 {
@@ -83,21 +83,19 @@ namespace JalleLix
             }
         }
 
-        private bool ValidationProps(PropertyDescriptor prop)
+        private bool ValidationProps(FieldInfo prop)
         {
-            ValidationAttribute dv = (ValidationAttribute)prop.Attributes[typeof(ValidationAttribute)];
+            ValidationAttribute dv = (ValidationAttribute)Attribute.GetCustomAttribute(prop, typeof(ValidationAttribute));
             if (dv == null) return true;
             return dv.ValidateValue(prop.GetValue(this.Fields));
         }
-        private void ChangeDefaultValue(PropertyDescriptor prop, Object ob)
+        private void ChangeDefaultValue(FieldInfo prop, Object ob)
         {
-            System.Attribute[] attrArray = new Attribute[prop.Attributes.Count];
-
-            prop.Attributes.CopyTo(attrArray, 0);
+            System.Attribute[] attrArray = Attribute.GetCustomAttributes(prop);
 
             foreach (Attribute attr in attrArray)
             {
-                ValidationAttribute dv = (ValidationAttribute)attr;
+                ValidationAttribute dv = attr as ValidationAttribute;
 
 
                 if (dv == null)
