@@ -14,10 +14,10 @@ namespace JalleLix
         public static List<FileInfo> bigFiles = new List<FileInfo>();
         public static List<FileInfo> videoFiles = new List<FileInfo>();
         public static List<FileInfo> dupFiles = new List<FileInfo>();//same files in folder
+        public static readonly object Lock = new object();//the service's server reads and prunes the lists too
 
         public static List<String> ScanFiles(List<String> drives)
         {
-            object Lock = new object();
             lock (Lock)
             {
                 tmpFiles.Clear();
@@ -200,7 +200,6 @@ namespace JalleLix
                             {
                                 var stream_obj = File.Open(val, FileMode.Open, FileAccess.ReadWrite, FileShare.None);
                                 stream_obj.Dispose();
-                                object Lock = new object();
                                 lock (Lock)
                                 {
                                     tmpFiles.Add(fileInfo);
@@ -222,7 +221,6 @@ namespace JalleLix
                     {
                         if (fileExt.Length > (104857600)) //mb
                         {
-                            object Lock = new object();
                             lock (Lock)
                             {
                                 //check access file lock.
@@ -246,7 +244,6 @@ namespace JalleLix
                         if (byteSize >= (1024 * 1024 * 1024)) //gb
                         {
                             //lock our variables
-                            object Lock = new object();
                             lock (Lock)
                             {
                                 //check access file lock.

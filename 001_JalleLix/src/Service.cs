@@ -22,7 +22,7 @@ namespace JalleLix
     {
         private Server server;
         private System.Timers.Timer timer;
-        private object Lock = new object();
+        private object Lock = Core.Lock; // the lock that the scan fills the lists under
         private Props props = new Props();
         private bool firstStart = true;
 
@@ -163,7 +163,6 @@ namespace JalleLix
 
         public List<FileInfo> getTempFiles()
         {
-            object Lock = new object();
             lock (Lock)
             {
                 return Core.tmpFiles.ToList();
@@ -172,25 +171,22 @@ namespace JalleLix
 
         public List<FileInfo> getBigFiles()
         {
-            object Lock = new object();
             lock (Lock)
             {
-                return Core.bigFiles;
+                return Core.bigFiles.ToList();
             }
         }
 
         public List<FileInfo> getVideoFiles()
         {
-            object Lock = new object();
             lock (Lock)
             {
-                return Core.videoFiles;
+                return Core.videoFiles.ToList();
             }
         }
 
         public void actualTempList()
         {
-            object Lock = new object();
             lock (Lock)
             {
                 Core.tmpFiles.RemoveAll(val => !File.Exists(val.FullName));
@@ -199,7 +195,6 @@ namespace JalleLix
 
         public void actualVideoList()
         {
-            object Lock = new object();
             lock (Lock)
             {
                 Core.videoFiles.RemoveAll(val => !File.Exists(val.FullName));
@@ -208,7 +203,6 @@ namespace JalleLix
 
         public void actualBigList()
         {
-            object Lock = new object();
             lock (Lock)
             {
                 Core.bigFiles.RemoveAll(val => !File.Exists(val.FullName));
@@ -229,7 +223,6 @@ namespace JalleLix
             Log log = new Log();
             try
             {
-                object Lock = new object();
                 lock (Lock)
                 {
                     int index = -1;
@@ -279,7 +272,6 @@ namespace JalleLix
 
         public void searchNow()
         {
-            object Lock = new object();
             lock (Lock)
             {
                 firstStart = true;
