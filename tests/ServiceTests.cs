@@ -1,6 +1,7 @@
 extern alias service;
 
 using System;
+using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Runtime.Serialization;
@@ -57,6 +58,24 @@ namespace JalleLix.Tests
             File.Delete(dump);
             Assert.Equal("OK", svc.Send("Command", "3", "Type", "1"));
             Assert.DoesNotContain("d/MEMORY.DMP", svc.Send("Command", "1", "Type", "1"));
+        }
+
+        [Fact]
+        public void AFileThatCannotBeReadDoesNotHideTheFoldersBelowIt()
+        {
+            string folder = Path.Combine(svc.ScanDir, "unreadable");
+            svc.MakeFile("unreadable/sub/MEMORY.DMP", 5);
+            // A Windows-1251 name (not UTF-8): Mono lists it, but cannot open it by the name it gives.
+            Process.Start(new ProcessStartInfo("python3", "-c \"open(b'" + folder + "/\\xee\\xf2\\xf7\\xb8\\xf2.txt', 'w')\"") { UseShellExecute = false }).WaitForExit();
+            try
+            {
+                Assert.Contains("unreadable/sub/MEMORY.DMP", svc.ScanUntil(1, 3));
+            }
+            finally
+            {
+                Process.Start("rm", "-rf \"" + folder + "\"").WaitForExit();
+                svc.ScanUntil(1, 2);
+            }
         }
 
         [Fact]

@@ -262,22 +262,18 @@ namespace JalleLix
                 // Perhaps write to a log, but continue
                 catch (UnauthorizedAccessException)
                 {
-                    continue;
                 }
                 // Perhaps write to a log, but continue
                 catch (PathTooLongException)
                 {
-                    continue;
                 }
                 // Perhaps write to a log, but continue
                 catch (DirectoryNotFoundException)
                 {
-                    continue;
                 }
                 catch (Exception ec)
                 {
                     log.Send("TraverseTree Exception: " + ec.Message);
-                    continue;
                 }
 
                 foreach (string str in subDirs)
