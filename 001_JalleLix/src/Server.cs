@@ -137,11 +137,13 @@ namespace JalleLix
                         {
                             Regex expression = new Regex("\r\nContent-Length: (.*?)\r\n");
                             Match match = expression.Match(header);
-							contentLength= int.Parse(match.Groups[1].ToString());
+							contentLength= match.Success ? int.Parse(match.Groups[1].ToString()) : 0;
 							Demand = false;
 
 							dbuffer = new byte[contentLength];
-							client.Receive(dbuffer, 0, contentLength, SocketFlags.None);
+							// The body may come in more than one segment; 0 means the client closed.
+							for (int received = 0, n = 1; received < contentLength && n > 0; received += n)
+								n = client.Receive(dbuffer, received, contentLength - received, SocketFlags.None);
 						}
                     }
 
@@ -232,6 +234,10 @@ namespace JalleLix
 							else if (Type == 4)
 							{
 								SendRespond(client, Encoding.UTF8.GetBytes("result duplicate files list."), "text/plain", 200);
+							}
+							else
+							{
+								SendRespond(client, Encoding.UTF8.GetBytes("No command"), "text/plain", 200);
 							}
 							break;
 						case 2:
