@@ -30,7 +30,9 @@ namespace JalleLix
             var rfid = new Guid("{62AB5D82-FDC1-4DC3-A9DD-070D1D495D97}");//FOLDERID_ProgramData
             IntPtr pPath;
             SHGetKnownFolderPath(rfid, 0, IntPtr.Zero, out pPath);
-            return Marshal.PtrToStringUni(pPath);
+            string path = Marshal.PtrToStringUni(pPath);
+            Marshal.FreeCoTaskMem(pPath);
+            return path;
         }
 
         public static string GetAppDataPath()
