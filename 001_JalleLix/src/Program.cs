@@ -31,8 +31,10 @@ namespace JalleLix
                                 sc.Dispose();
                             }
                         }
-                        catch (Exception)
+                        catch (Exception e)
                         {
+                            Console.Error.WriteLine(e.Message);
+                            Environment.ExitCode = 1;
                         }
                         break;
 
@@ -48,8 +50,10 @@ namespace JalleLix
                             ManagedInstallerClass.InstallHelper(new string[] { "/u", Assembly.GetExecutingAssembly().Location});
                             Process.Start("sc", "delete JalleLix");
                         }
-                        catch (Exception)
+                        catch (Exception e)
                         {
+                            Console.Error.WriteLine(e.Message);
+                            Environment.ExitCode = 1;
                         }
                         break;
                 }
