@@ -22,7 +22,7 @@ namespace JalleLix.Tests
         {
             main = Ui.Run(typeof(LocalizationViewer.frmMain).Assembly.GetType("LocalizationViewer.Program"));
             frm = Ui.WaitForm(f => f is LocalizationViewer.frmMain);
-            ServiceFixture.Wait(() => Ui.Do(frm, () => Grid.Rows.Count) > 0);
+            ServiceFixture.Wait(() => Ui.Do(frm, () => Ui.Loaded(frm) && Grid.Rows.Count > 0));
         }
 
         DataGridView Grid
@@ -60,6 +60,23 @@ namespace JalleLix.Tests
             Assert.Equal("Localization Viewer", Ui.Do(frm, () => frm.Text));
             Assert.Equal("Exit", Ui.Do(frm, () => Item<ToolStripButton>("cmdExit").Text));
             Assert.Equal("{0} file|{0} files", Value("FUNCTION_TEST"));
+        }
+
+        [Fact]
+        public void NumberKeysAreListedBesideTheNamedOnes()
+        {
+            try
+            {
+                File.AppendAllText(RuData, "\n7=семь\n");
+                var russian = Ui.Do(frm, () => Item<ToolStripDropDownButton>("cboLanguage").DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "Русский"));
+                // Begun, not waited for: an error would open a modal box.
+                Ui.Do(frm, () => frm.BeginInvoke(new Action(russian.PerformClick)));
+                ServiceFixture.Wait(() => Ui.Do(frm, () => Grid.Rows.Cast<DataGridViewRow>().Any(r => 7.Equals(r.Tag) && (r.Cells[1].Value as string) == "семь")), 10);
+            }
+            finally
+            {
+                File.WriteAllText(RuData, savedRu);
+            }
         }
 
         [Fact]

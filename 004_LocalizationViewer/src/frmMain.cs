@@ -135,7 +135,7 @@ namespace LocalizationViewer
             var ht = current.Hash;
             // Tag keeps the original key object, string or int, so an edit is written back under
             // the same key type.
-            foreach (DictionaryEntry item in ht.Cast<DictionaryEntry>().OrderBy(x => x.Key))
+            foreach (DictionaryEntry item in ht.Cast<DictionaryEntry>().OrderBy(x => x.Key.ToString()))
             {
                 var row = new DataGridViewRow();
                 row.CreateCells(datGrid);
