@@ -153,6 +153,35 @@ namespace JalleLix.Tests
         }
 
         [Fact]
+        public void ALanguageThatFailsToLoadIsReportedAndNotRemembered()
+        {
+            string broken = Path.Combine(ServiceFixture.Bin, "Localization", "xx");
+            Directory.CreateDirectory(broken);
+            File.WriteAllText(Path.Combine(broken, "package.txt"), "Broken;Broken.Package\n");
+            File.WriteAllBytes(Path.Combine(broken, "Broken.Package.dll"), new byte[0]);
+            try
+            {
+                Start("No");
+                var item = Ui.Do(tray, () => Item<ToolStripMenuItem>("cboLanguage").DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "Broken"));
+                IAsyncResult click = Ui.Do(tray, () => tray.BeginInvoke(new Action(item.PerformClick)));
+                Assert.Contains("error", Ui.Answer("OK").ToLower());
+                tray.EndInvoke(click);
+                object settings = typeof(frmTary).Assembly.GetType("JalleLix.Properties.Settings").GetProperty("Default").GetValue(null);
+                Assert.Equal("en", settings.GetType().GetProperty("culture").GetValue(settings));
+                Click("exitToolStripMenuItem");
+                Assert.True(main.Join(30000));
+
+                Assert.Contains("not registered. Buy it?", Start("No"));
+                Click("exitToolStripMenuItem");
+                Assert.True(main.Join(30000));
+            }
+            finally
+            {
+                Directory.Delete(broken, true);
+            }
+        }
+
+        [Fact]
         public void LocalizationItemStartsTheViewerFromTheSameFolder()
         {
             Start("No");

@@ -142,20 +142,20 @@ namespace JalleLix
         }
 
         /// <summary>
-        /// The culture is saved before the package loads, so a failed load still leaves it stored
-        /// and throws LocalizationException.
+        /// The culture is saved once its package has loaded; a failed load leaves the saved one and
+        /// throws.
         /// </summary>
         private void Localize(string culture)
         {
-            JalleLix.Properties.Settings.Default.culture = culture;
-
-            JalleLix.Properties.Settings.Default.Save();
             LocalizationPackage package = Program.LocalizationManager.Load(culture);
             if (package == null)
             {
                 throw new LocalizationException("Package not load!");
             }
 
+            JalleLix.Properties.Settings.Default.culture = culture;
+
+            JalleLix.Properties.Settings.Default.Save();
             current = package;
             Localize();
         }
