@@ -68,10 +68,11 @@ namespace JalleLix
 		        XmlSerializer deserializer =
             	        new XmlSerializer(typeof(JalleLix.PropsFields));
 
-                TextReader Filestream = new StreamReader(path);
-                Object obj = deserializer.Deserialize(Filestream);
-                Fields = obj as PropsFields;
-                Filestream.Close();
+                using (TextReader Filestream = new StreamReader(path))
+                {
+                    Object obj = deserializer.Deserialize(Filestream);
+                    Fields = obj as PropsFields;
+                }
             }
             else
             {

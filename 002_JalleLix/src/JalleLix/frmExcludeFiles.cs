@@ -377,6 +377,7 @@ namespace JalleLix
                     loProcessInfo.Arguments = "/n, /select, \"" + path.Replace("\"", "") + "\"";
                     loProcess.StartInfo = loProcessInfo;
                     loProcess.Start();
+                    loProcess.Dispose();
                 }
             }
         }
