@@ -31,7 +31,7 @@ namespace JalleLix.Tests
         {
             tray.BeginInvoke((Action)(() => Ui.Field<ToolStripMenuItem>(tray, menuItem).PerformClick()));
             Form window = Ui.WaitForm(f => f is T);
-            ServiceFixture.Wait(() => Ui.Do(window, () => window.Visible));
+            ServiceFixture.Wait(() => Ui.Do(window, () => Ui.Loaded(window)));
             return window;
         }
 

@@ -193,6 +193,15 @@ namespace JalleLix.Tests
             return form;
         }
 
+        /// <summary>
+        /// Whether the window's Load handlers have run. Under Mono a window is Visible before then,
+        /// and a call from another thread can run while Load is still filling it.
+        /// </summary>
+        public static bool Loaded(Form window)
+        {
+            return window.Visible && Field<bool>(window, "is_loaded");
+        }
+
         public static Form WaitForm(Func<Form, bool> match, int seconds = 60)
         {
             Form found = null;
