@@ -13,7 +13,7 @@ namespace JalleLix
     public class Props
     {
         public ZennovoADCFields Fields = new ZennovoADCFields();
-        public static Dictionary<Type, string> txtNaming = new Dictionary<Type, string>()
+        public static Dictionary<Type, string> FileNames = new Dictionary<Type, string>()
         {
             {typeof(ZennovoADCFields), "settings.xml"}
         };
@@ -28,9 +28,9 @@ namespace JalleLix
 
         public void ReadXml()
         {
-            string info = Call.GetAppDataPath();
+            string appPath = Call.GetAppDataPath();
 
-            string settingsFilePath = Path.Combine(info, txtNaming[typeof(ZennovoADCFields)]);
+            string settingsFilePath = Path.Combine(appPath, FileNames[typeof(ZennovoADCFields)]);
             if (File.Exists(settingsFilePath))
             {
                 Fields = XML.Deserialize<ZennovoADCFields>(File.ReadAllText(settingsFilePath));
@@ -51,20 +51,19 @@ namespace JalleLix
         public void CreateXml()
         {
             string appPath = Call.GetAppDataPath();
-            String _tmpSettingsPath = Path.Combine(appPath, txtNaming[typeof(ZennovoADCFields)]);
+            String settingsFilePath = Path.Combine(appPath, FileNames[typeof(ZennovoADCFields)]);
 
-            bool exists = System.IO.Directory.Exists(appPath);
-            if (!exists)
+            if (!System.IO.Directory.Exists(appPath))
                 System.IO.Directory.CreateDirectory(appPath);
 
-            File.WriteAllText(_tmpSettingsPath, XML.Serialize(Fields));
+            File.WriteAllText(settingsFilePath, XML.Serialize(Fields));
         }
 
-        public bool ValueChanger<T>(T this_property, string title, T value)
+        public bool ValueChanger<T>(T currentValue, string fieldName, T value)
         {                
-            if (!value.Equals(this_property))
+            if (!value.Equals(currentValue))
             {                                     
-                FieldInfo field = Fields.GetType().GetField(title);                                                     
+                FieldInfo field = Fields.GetType().GetField(fieldName);                                                     
                 field.SetValue(Fields, value);                
                 CreateXml();                                    
                 return true;                
@@ -74,24 +73,24 @@ namespace JalleLix
 
         private void ReadConfiguration()
         {
-            foreach (FieldInfo prop in this.Fields.GetType().GetFields())
+            foreach (FieldInfo field in this.Fields.GetType().GetFields())
             {
-                if (!ValidationProps(prop))
+                if (!ValidationProps(field))
                 {
-                    ChangeDefaultValue(prop, this.Fields);
+                    ChangeDefaultValue(field, this.Fields);
                 }
             }
         }
 
-        private bool ValidationProps(FieldInfo prop)
+        private bool ValidationProps(FieldInfo field)
         {
-            ValidationAttribute dv = (ValidationAttribute)Attribute.GetCustomAttribute(prop, typeof(ValidationAttribute));
+            ValidationAttribute dv = (ValidationAttribute)Attribute.GetCustomAttribute(field, typeof(ValidationAttribute));
             if (dv == null) return true;
-            return dv.ValidateValue(prop.GetValue(this.Fields));
+            return dv.ValidateValue(field.GetValue(this.Fields));
         }
-        private void ChangeDefaultValue(FieldInfo prop, Object ob)
+        private void ChangeDefaultValue(FieldInfo field, Object ob)
         {
-            System.Attribute[] attrArray = Attribute.GetCustomAttributes(prop);
+            System.Attribute[] attrArray = Attribute.GetCustomAttributes(field);
 
             foreach (Attribute attr in attrArray)
             {
@@ -103,7 +102,7 @@ namespace JalleLix
 
                 if (dv.Version != Call.ActualVersion)
                 {
-                    prop.SetValue(ob, dv.DefaultValue);
+                    field.SetValue(ob, dv.DefaultValue);
                     CreateXml();
                 }
             }         
