@@ -11,7 +11,7 @@ namespace JalleLix
     public class ProjectInstaller : Installer
     {
         private System.ServiceProcess.ServiceProcessInstaller serviceProcessInstaller;
-        private System.ServiceProcess.ServiceInstaller Core;        
+        private System.ServiceProcess.ServiceInstaller serviceInstaller;        
         private System.ComponentModel.IContainer components = null;   
              
         public ProjectInstaller()
@@ -31,7 +31,7 @@ namespace JalleLix
         private void InitializeComponent()
         {
             this.serviceProcessInstaller = new System.ServiceProcess.ServiceProcessInstaller();
-            this.Core = new System.ServiceProcess.ServiceInstaller();            
+            this.serviceInstaller = new System.ServiceProcess.ServiceInstaller();            
             
             // 
             // serviceProcessInstaller
@@ -41,15 +41,15 @@ namespace JalleLix
             this.serviceProcessInstaller.Username = null;      
 
             // 
-            // Core
+            // serviceInstaller
             //                       
-            this.Core.DisplayName = "JalleLix";
-            this.Core.ServiceName = "JalleLix";
-            this.Core.StartType = System.ServiceProcess.ServiceStartMode.Automatic;            
+            this.serviceInstaller.DisplayName = "JalleLix";
+            this.serviceInstaller.ServiceName = "JalleLix";
+            this.serviceInstaller.StartType = System.ServiceProcess.ServiceStartMode.Automatic;            
   
             this.Installers.AddRange(new Installer[] { 
             this.serviceProcessInstaller,
-            this.Core});
+            this.serviceInstaller});
         }
     }
 }
