@@ -27,9 +27,7 @@ namespace JalleLix
             }
 
 
-            List<String> files = new List<String>();
-            files.AddRange(SearchMyFiles(drives));
-            return files;
+            return SearchMyFiles(drives);
         }
 
         private static void ClearTempFiles(List<String> files)
@@ -83,7 +81,6 @@ namespace JalleLix
         private static List<String> SearchMyFiles(List<String> drives)
         {
             List<String> all_files_users = new List<String>();
-            Log log = new Log();
 
             foreach (String drive in drives)
             {
@@ -184,8 +181,6 @@ namespace JalleLix
                 string[] files = null;
                 Log log = new Log();
 
-                List<string> logField = new List<string>();
-
                 try
                 {
                     string[] tmpListFiles = System.IO.Directory.GetFiles(currentDir, "*.*");
@@ -206,9 +201,6 @@ namespace JalleLix
                                 }
                             }
                             catch { }
-                        }
-                        else
-                        {
                         }
                     }
 

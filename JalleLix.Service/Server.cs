@@ -66,25 +66,21 @@ namespace JalleLix
             SubKey.Close();
         }
 
-        private string getFileInfoXML(List<FileInfo> tmpFiles)
+        private string getFileInfoXML(List<FileInfo> files)
         {
-            if (tmpFiles == null) return "null";
+            if (files == null) return "null";
             List<adcFileInfo> lm = new List<adcFileInfo>();
             
             try
             {
-                object locked = new object();
-                lock (locked)
+                foreach (FileInfo f in files)
                 {
-                    foreach (FileInfo f in tmpFiles)
-                    {
-                        adcFileInfo fui = new adcFileInfo();
-                        fui.Size = f.Length;
-                        fui.FileName = f.FullName.ToString();
-                        fui.Date = f.LastWriteTime;
-                        lm.Add(fui);
-                    }
-                }//lock
+                    adcFileInfo fui = new adcFileInfo();
+                    fui.Size = f.Length;
+                    fui.FileName = f.FullName;
+                    fui.Date = f.LastWriteTime;
+                    lm.Add(fui);
+                }
             }
             catch (Exception e)
             {
@@ -149,7 +145,6 @@ namespace JalleLix
 
 					string act = Encoding.UTF8.GetString(dbuffer);
 
-					Log log111 = new Log();
 					int Command = -1;
 					int Type = -1;
 					string Source = "";

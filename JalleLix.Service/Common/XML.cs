@@ -36,7 +36,7 @@ namespace Common
             }
         }
 
-        public static string GetValueFromNode(string inSring, string inField)
+        public static string GetValueFromNode(string inString, string inField)
         {
             string resultValue = "";
 
@@ -44,12 +44,12 @@ namespace Common
             {
                 string start_tag = "<" + inField + ">";
                 string end_tag = "</" + inField + ">";
-                int start_index = inSring.IndexOf(start_tag);
-                int end_index = inSring.IndexOf(end_tag);
+                int start_index = inString.IndexOf(start_tag);
+                int end_index = inString.IndexOf(end_tag);
 
                 if (start_index >= 0 && end_index > start_index)
                 {
-                    resultValue = inSring.Substring(start_index + start_tag.Length, end_index - (start_index + start_tag.Length));
+                    resultValue = inString.Substring(start_index + start_tag.Length, end_index - (start_index + start_tag.Length));
                 }
                 else
                 {
