@@ -52,7 +52,7 @@ namespace JalleLix {
             this.btnUpdate.TabIndex = 1;
             this.btnUpdate.Text = "Обновить";
             this.btnUpdate.UseVisualStyleBackColor = true;
-            this.btnUpdate.Click += new System.EventHandler(this.btnTmpFiles_Click);
+            this.btnUpdate.Click += new System.EventHandler(this.btnUpdate_Click);
             // 
             // lvTempFiles
             // 
@@ -73,7 +73,7 @@ namespace JalleLix {
             this.lvTempFiles.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.lvTempFiles_ColumnClick);
             this.lvTempFiles.DrawItem += new System.Windows.Forms.DrawListViewItemEventHandler(this.lvTempFiles_DrawItem);
             this.lvTempFiles.RetrieveVirtualItem += new System.Windows.Forms.RetrieveVirtualItemEventHandler(this.lvTempFiles_RetrieveVirtualItem);
-            this.lvTempFiles.SelectedIndexChanged += new System.EventHandler(this.listView1_SelectedIndexChanged);
+            this.lvTempFiles.SelectedIndexChanged += new System.EventHandler(this.lvTempFiles_SelectedIndexChanged);
             this.lvTempFiles.MouseClick += new System.Windows.Forms.MouseEventHandler(this.lvTempFiles_MouseClick);
             this.lvTempFiles.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.lvTempFiles_MouseDoubleClick);
             // 
@@ -101,7 +101,7 @@ namespace JalleLix {
             this.miSelectAll.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.A)));
             this.miSelectAll.Size = new System.Drawing.Size(244, 22);
             this.miSelectAll.Text = "Выделить все";
-            this.miSelectAll.Click += new System.EventHandler(this.выделитьВсеToolStripMenuItem_Click);
+            this.miSelectAll.Click += new System.EventHandler(this.miSelectAll_Click);
             // 
             // miInvert
             // 
@@ -109,7 +109,7 @@ namespace JalleLix {
             this.miInvert.Size = new System.Drawing.Size(244, 22);
             this.miInvert.Text = "Инвертировать выделение";
             this.miInvert.Visible = false;
-            this.miInvert.Click += new System.EventHandler(this.инвертироватьToolStripMenuItem_Click);
+            this.miInvert.Click += new System.EventHandler(this.miInvert_Click);
             // 
             // toolStripMenuItem1
             // 
@@ -121,21 +121,21 @@ namespace JalleLix {
             this.miUpdate.Name = "miUpdate";
             this.miUpdate.Size = new System.Drawing.Size(244, 22);
             this.miUpdate.Text = "Обновить";
-            this.miUpdate.Click += new System.EventHandler(this.btnTmpFiles_Click);
+            this.miUpdate.Click += new System.EventHandler(this.btnUpdate_Click);
             // 
             // miOpenSource
             // 
             this.miOpenSource.Name = "miOpenSource";
             this.miOpenSource.Size = new System.Drawing.Size(244, 22);
             this.miOpenSource.Text = "Открыть расположение файла";
-            this.miOpenSource.Click += new System.EventHandler(this.открытьРасположениеФайлаToolStripMenuItem_Click);
+            this.miOpenSource.Click += new System.EventHandler(this.miOpenSource_Click);
             // 
             // miShowPropertyes
             // 
             this.miShowPropertyes.Name = "miShowPropertyes";
             this.miShowPropertyes.Size = new System.Drawing.Size(244, 22);
             this.miShowPropertyes.Text = "Показать свойства файла";
-            this.miShowPropertyes.Click += new System.EventHandler(this.показатьСвойстваФайлаToolStripMenuItem_Click);
+            this.miShowPropertyes.Click += new System.EventHandler(this.miShowPropertyes_Click);
             // 
             // btnDelete
             // 
@@ -183,7 +183,7 @@ namespace JalleLix {
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Список исключаемых файлов";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmExcludeFiles_FormClosing);
-            this.Load += new System.EventHandler(this.frmMain_Load);
+            this.Load += new System.EventHandler(this.frmExcludeFiles_Load);
             this.cmsMain.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();

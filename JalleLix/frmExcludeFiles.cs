@@ -160,13 +160,13 @@ namespace JalleLix
                 lvi.Add(lv);
             }
             
-            lvTempFiles.VirtualListSize = lvi.Count();
+            lvTempFiles.VirtualListSize = lvi.Count;
             lvTempFiles.Invalidate();
 
             updateItogoText();
         }
 
-        private void btnTmpFiles_Click(object sender, EventArgs e)
+        private void btnUpdate_Click(object sender, EventArgs e)
         {
             updateTempFilesList();
         }
@@ -196,7 +196,7 @@ namespace JalleLix
             lvTempFiles.Invalidate();
         }
 
-        private void listView1_SelectedIndexChanged(object sender, EventArgs e)
+        private void lvTempFiles_SelectedIndexChanged(object sender, EventArgs e)
         {
         }
 
@@ -257,7 +257,7 @@ namespace JalleLix
         /// A zero width or height means no size has been saved yet, so the defaults are used. A
         /// saved Minimized state opens as Normal so the window does not start as an icon.
         /// </summary>
-        private void frmMain_Load(object sender, EventArgs e)
+        private void frmExcludeFiles_Load(object sender, EventArgs e)
         {
             this.Icon = Icon.ExtractAssociatedIcon(Application.ExecutablePath);
         
@@ -315,12 +315,12 @@ namespace JalleLix
 
         }
 
-        private void инвертироватьToolStripMenuItem_Click(object sender, EventArgs e)
+        private void miInvert_Click(object sender, EventArgs e)
         {
         }
 
 
-        private void выделитьВсеToolStripMenuItem_Click(object sender, EventArgs e)
+        private void miSelectAll_Click(object sender, EventArgs e)
         {
             
             int i = 0;
@@ -358,14 +358,14 @@ namespace JalleLix
         /// Opens one Explorer window per selected entry, with the entry selected in it. Quotes are
         /// stripped from the path so it cannot end the quoted argument early.
         /// </summary>
-        private void открытьРасположениеФайлаToolStripMenuItem_Click(object sender, EventArgs e)
+        private void miOpenSource_Click(object sender, EventArgs e)
         {
 
             
 
             for (int i = 0; i < lvTempFiles.VirtualListSize; i++)
             {
-                ListViewItem item = (ListViewItem)lvTempFiles.Items[i];
+                ListViewItem item = lvTempFiles.Items[i];
                 if (item.Selected)
                 {
                     var loProcess = new Process();
@@ -382,12 +382,12 @@ namespace JalleLix
             }
         }
 
-        private void показатьСвойстваФайлаToolStripMenuItem_Click(object sender, EventArgs e)
+        private void miShowPropertyes_Click(object sender, EventArgs e)
         {
             
             for (int i = 0; i < lvTempFiles.VirtualListSize; i++)
             {
-                ListViewItem item = (ListViewItem)lvTempFiles.Items[i];
+                ListViewItem item = lvTempFiles.Items[i];
                 if (item.Selected)
                 {
                     ShowFileProperties(item.Text);

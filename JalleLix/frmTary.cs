@@ -226,7 +226,7 @@ namespace JalleLix
         #endregion
 
         #region MyCode
-        private void MinimzedTray()
+        private void MinimizeToTray()
         {
 
             this.notifyIcon.Visible = true;
@@ -234,9 +234,9 @@ namespace JalleLix
 
         }
 
-        private void MaxmizedFromTray()
+        private void RestoreFromTray()
         {
-            // The tray icon is hidden while the form is on screen and shown again by MinimzedTray.
+            // The tray icon is hidden while the form is on screen and shown again by MinimizeToTray.
             this.notifyIcon.Visible = false;
             this.Show();
             this.WindowState = FormWindowState.Normal;
@@ -255,7 +255,7 @@ namespace JalleLix
         private void frmTary_Shown(object sender, EventArgs e)
         {
             this.WindowState = FormWindowState.Minimized;
-            MinimzedTray();
+            MinimizeToTray();
         }
         /// <summary>
         /// Asks the local service for the licence state with Command 6. The registry key and its
@@ -340,7 +340,7 @@ namespace JalleLix
             }
 
             this.WindowState = FormWindowState.Minimized;
-            MinimzedTray();
+            MinimizeToTray();
 
 
         }
@@ -353,7 +353,7 @@ namespace JalleLix
             {
                 e.Cancel = true;
                 this.WindowState = FormWindowState.Minimized;
-                MinimzedTray();
+                MinimizeToTray();
             }
         }
         #endregion
@@ -372,11 +372,11 @@ namespace JalleLix
             // Minimized goes to the tray and Normal restores from it. Maximized changes nothing.
             if (FormWindowState.Minimized == this.WindowState)
             {
-                MinimzedTray();
+                MinimizeToTray();
 
             }
             else if (this.WindowState == FormWindowState.Normal)
-                MaxmizedFromTray();
+                RestoreFromTray();
         }
 
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
@@ -481,7 +481,7 @@ namespace JalleLix
 
         }
 
-        private void toolStripMenuItem5_Click(object sender, EventArgs e)
+        private void miFindNow_Click(object sender, EventArgs e)
         {
 
             string RegPath = "eba19853-37cc-4c68-aa0c-cbc3de8b1607";
@@ -498,7 +498,7 @@ namespace JalleLix
                     // failure is only logged.
                     values["Command"] = "8";
 
-                    var response = client.UploadValues("http://127.0.0.1:" + port, values);
+                    client.UploadValues("http://127.0.0.1:" + port, values);
 
                 }
             }

@@ -178,7 +178,7 @@ namespace JalleLix
             this.miFindNow.Name = "miFindNow";
             this.miFindNow.Size = new System.Drawing.Size(207, 22);
             this.miFindNow.Text = "Искать сейчас";
-            this.miFindNow.Click += new System.EventHandler(this.toolStripMenuItem5_Click);
+            this.miFindNow.Click += new System.EventHandler(this.miFindNow_Click);
             // 
             // frmTary
             // 
