@@ -53,10 +53,10 @@ namespace JalleLix
             XmlSerializer serializer =
                 new XmlSerializer(typeof(PropsFields));
 
-            TextWriter Filestream = new StreamWriter(path);
+            TextWriter writer = new StreamWriter(path);
 
-            serializer.Serialize(Filestream, this.Fields);
-            Filestream.Close();
+            serializer.Serialize(writer, this.Fields);
+            writer.Close();
         }
 
         public void ReadXml()
@@ -65,17 +65,13 @@ namespace JalleLix
             // With no file, Fields keeps its current values.
             if (File.Exists(path))
             {
-		        XmlSerializer deserializer =
-            	        new XmlSerializer(typeof(JalleLix.PropsFields));
+                XmlSerializer deserializer =
+                    new XmlSerializer(typeof(PropsFields));
 
-                using (TextReader Filestream = new StreamReader(path))
+                using (TextReader reader = new StreamReader(path))
                 {
-                    Object obj = deserializer.Deserialize(Filestream);
-                    Fields = obj as PropsFields;
+                    Fields = deserializer.Deserialize(reader) as PropsFields;
                 }
-            }
-            else
-            {
             }
         }
     }

@@ -20,11 +20,9 @@ class Log
             System.Collections.Specialized.NameValueCollection reqparm =
         new System.Collections.Specialized.NameValueCollection();
 
-            string stackTrace;
-
             // Backslashes become slashes and double quotes are dropped across the whole report,
             // paths and stack trace included, so "C:\Temp" arrives as "C:/Temp".
-            reqparm.Add("Info", (stackTrace = "Error:" + error + Environment.NewLine +
+            reqparm.Add("Info", ("Error:" + error + Environment.NewLine +
             "CommandLine: " + Environment.CommandLine.ToString() + Environment.NewLine +
             "CurrentDirectory: " + Environment.CurrentDirectory.ToString() + Environment.NewLine +
             "OSVersion: " + Environment.OSVersion.ToString() + Environment.NewLine +
@@ -40,7 +38,7 @@ class Log
 
             // Synchronous call: it blocks the caller until the server answers, and any network or
             // HTTP error is thrown to the caller.
-            var responsebytes = client.UploadValues(server, "POST", reqparm);
+            client.UploadValues(server, "POST", reqparm);
         }
     }
 }
